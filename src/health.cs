@@ -31,7 +31,7 @@ public class health : MonoBehaviour {
 		_currentPoint -= m_healthToDecrease;
 		if(_healthBarOject)
 			_healthBarOject.ScaleBar();
-		if(_currentPoint <= 0)
+		if(_currentPoint <= 0 && gpm)
 			gpm.GameOver(GameOverState.Fail);
 	}
 	public void increaseDefaulatHealth()

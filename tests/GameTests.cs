@@ -103,6 +103,49 @@ public class GameTests
 		Assert.True (gpm._gameOverPanel.activeSelf);
 	}
 
+	// Builds an enemy with health 50, wheels and a body collider on child objects; returns the body.
+	static Collider Enemy (FZAEnemy enemy)
+	{
+		Health (enemy.gameObject, 50);
+		Add<WheelCollider> ("Wheel", enemy.gameObject);
+		Add<WheelCollider> ("Wheel", enemy.gameObject);
+		return Add<Collider> ("Body", enemy.gameObject);
+	}
+
+	[Fact]
+	public void RammingWrecksEnemiesOfBothKinds ()
+	{
+		BumperCollision bumper = Add<BumperCollision> ("Player");
+		FZAEnemyRCK rck = Add<FZAEnemyRCK> ("EnemyRCK");
+		rck.gameObject.AddComponent<VehicleControl> ();
+		rck.gameObject.AddComponent<VehicleDamage> ();
+		rck.gameObject.AddComponent<PoliceLights> ();
+		rck._explosion = Hidden ("Explosion");
+		FZAEnemyUnityController unity = Add<FZAEnemyUnityController> ("EnemyUnity");
+		unity.gameObject.AddComponent<UnityStandardAssets.Vehicles.Car.CarAudio> ();
+		unity.gameObject.AddComponent<UnityStandardAssets.Vehicles.Car.CarAIControl> ();
+		unity.gameObject.AddComponent<UnityStandardAssets.Vehicles.Car.CarController> ();
+		unity.gameObject.AddComponent<UnityStandardAssets.Utility.WaypointProgressTracker> ();
+		unity._explosion = Hidden ("Explosion");
+
+		foreach (FZAEnemy enemy in new FZAEnemy[] { rck, unity }) {
+			Collider body = Enemy (enemy);
+			health h = enemy.GetComponent<health> ();
+			Hit (bumper, 5, body);
+			Assert.Equal (50, h.getHealth ());
+			Hit (bumper, 9, body);
+			Assert.Equal (25, h.getHealth ());
+			Hit (bumper, 9, body);
+			Assert.Equal (new Component[] { enemy, h, body }, enemy.GetComponentsInChildren<Component> ());
+		}
+		Assert.True (rck._explosion.activeSelf && unity._explosion.activeSelf);
+
+		Collider wall = Add<Collider> ("Wall");
+		health wallHealth = Health (wall.gameObject, 50);
+		Hit (bumper, 9, wall);
+		Assert.Equal (50, wallHealth.getHealth ());
+	}
+
 	[Fact]
 	public void TheTenthObstacleHitFailsTheLevelOnlyInModeTwo ()
 	{
