@@ -95,8 +95,8 @@ public class GameTime : MonoBehaviour {
 	{
 		string str = n.ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
 		
-		// Digits after the point of the two-place rounding, e.g. 12.345 gives "12.35" and 35.
-		return int.Parse(str.Substring(str.IndexOf(".") + 1));
+		// Digits after the point of the two-place rounding, e.g. 12.345 gives "12.35" and 35; no point gives 0.
+		return str.Contains(".") ? int.Parse(str.Substring(str.IndexOf(".") + 1)) : 0;
 	}
 	
 	void calculateTimeValeus()

@@ -60,10 +60,13 @@ public class GameTests
 
 		PlayerPrefs.SetInt (GameConstants.keyForLevel, 2);
 		timer.gameObject.SendMessage ("Start");
+		Time.deltaTime = 1;
+		timer.gameObject.SendMessage ("Update");
+		Assert.Equal ("2:9:0", text.text);
 		Time.deltaTime = 9.337f;
 		timer.gameObject.SendMessage ("Update");
-		Assert.Equal ("2:0:66", text.text);
-		Assert.Equal (120.663f / 130, timer.timeBar.fillAmount, 5);
+		Assert.Equal ("1:59:66", text.text);
+		Assert.Equal (119.663f / 130, timer.timeBar.fillAmount, 5);
 
 		Time.deltaTime = 200;
 		timer.gameObject.SendMessage ("Update");
