@@ -24,7 +24,7 @@ public class health : MonoBehaviour {
 		_currentPoint -= _DecreaseHelathPoints;
 	}
 	/// <summary>
-	/// Only this method refreshes the bar and ends the game at zero or below.
+	/// Only this method refreshes the bar and, with a GamePlayManager (the player's), ends the game at zero or below.
 	/// </summary>
 	public void DecreaseHealth(float m_healthToDecrease)
 	{
