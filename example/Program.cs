@@ -97,7 +97,7 @@ void Show (string step)
 void Frame ()
 {
 	Time.deltaTime = 10;
-	foreach (GameObject o in scene.ToArray ())
+	foreach (GameObject o in scene)
 		o.SendMessage ("Update");
 	Show ("frame");
 }
@@ -109,7 +109,7 @@ void Hit (GameObject o, float speed, Collider other, string step)
 
 GameConstants.SelectedMode = 2;
 AdNetwork.loadAdNetwork ();
-foreach (GameObject o in scene.ToArray ())
+foreach (GameObject o in scene)
 	o.SendMessage ("Start");
 Show ("start");
 Frame ();
