@@ -44,8 +44,8 @@ public class HealthManager : MonoBehaviour {
     {
         if (healthBar != null)
         {
-            // A float copy avoids integer division, e.g. 7 hits left scales the bar to 0.7.
-            floatCounter = intCounter;
+            // A float copy avoids integer division, e.g. 7 hits left scales the bar to 0.7; past ten hits it stays empty.
+            floatCounter = intCounter > 0 ? intCounter : 0;
             Vector3 temp = healthBar.rectTransform.localScale;
             temp.x = (floatCounter / 10.0f);
             healthBar.rectTransform.localScale = temp;

@@ -12,10 +12,10 @@ public class LookAtMainCamera : MonoBehaviour {
 	void Update () {
 		if(_MainCamera)
 		{
-			Quaternion temp = transform.localRotation;
+			Vector3 temp = transform.localEulerAngles;
 			transform.LookAt(_MainCamera.transform);
-			// Only y comes from the look-at; x, z and w keep the earlier rotation.
-			transform.localRotation = new Quaternion(temp.x ,transform.localRotation.y,temp.z,temp.w);
+			// Only the yaw (y angle) comes from the look-at; x and z keep the earlier angles.
+			transform.localEulerAngles = new Vector3(temp.x ,transform.localEulerAngles.y,temp.z);
 		}
 		
 	}

@@ -119,12 +119,32 @@ namespace UnityEngine
 			}
 		}
 
+		// Angles in degrees, turned about z, then x, then y.
+		public Vector3 localEulerAngles {
+			get {
+				Quaternion q = localRotation;
+				return new Vector3 (Deg (Math.Asin (2 * (q.w * q.x - q.y * q.z))),
+					Deg (Math.Atan2 (2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+					Deg (Math.Atan2 (2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+			}
+			set {
+				double h = Math.PI / 360;
+				float sx = (float)Math.Sin (value.x * h), cx = (float)Math.Cos (value.x * h), sy = (float)Math.Sin (value.y * h),
+					cy = (float)Math.Cos (value.y * h), sz = (float)Math.Sin (value.z * h), cz = (float)Math.Cos (value.z * h);
+				localRotation = new Quaternion (cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz,
+					cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
+			}
+		}
+
+		static float Deg (double radians)
+		{
+			return (float)((radians * 180 / Math.PI + 360) % 360);
+		}
+
 		public void LookAt (Transform target)
 		{
 			Vector3 d = target.position - position;
-			double yaw = Math.Atan2 (d.x, d.z) / 2, pitch = -Math.Atan2 (d.y, Math.Sqrt (d.x * d.x + d.z * d.z)) / 2;
-			float sy = (float)Math.Sin (yaw), cy = (float)Math.Cos (yaw), sx = (float)Math.Sin (pitch), cx = (float)Math.Cos (pitch);
-			localRotation = new Quaternion (cy * sx, sy * cx, -sy * sx, cy * cx);
+			localEulerAngles = new Vector3 (Deg (-Math.Atan2 (d.y, Math.Sqrt (d.x * d.x + d.z * d.z))), Deg (Math.Atan2 (d.x, d.z)), 0);
 		}
 	}
 

@@ -181,11 +181,13 @@ public class GameTests
 		LookAtMainCamera board = Add<LookAtMainCamera> ("Billboard");
 		board._MainCamera = Add<Camera> ("Camera");
 		board._MainCamera.transform.position = new Vector3 (10, 0, 0);
-		board.transform.localRotation = new Quaternion (0.1f, 0, 0.2f, 0.9f);
+		board.transform.localEulerAngles = new Vector3 (10, 0, 20);
 
 		board.gameObject.SendMessage ("Update");
-		Quaternion r = board.transform.localRotation;
-		Assert.Equal (new[] { 0.1f, 0.70711f, 0.2f, 0.9f }, new[] { r.x, (float)System.Math.Round (r.y, 5), r.z, r.w });
+		Vector3 r = board.transform.localEulerAngles;
+		Assert.Equal (10f, r.x, 3);
+		Assert.Equal (90f, r.y, 3);
+		Assert.Equal (20f, r.z, 3);
 	}
 
 	[Fact]
