@@ -39,9 +39,9 @@ public class health : MonoBehaviour {
 		_currentPoint += _DecreaseHelathPoints;
 	}
 
-	public void increaseHealth(float m_healthToDecrease)
+	public void increaseHealth(float m_healthToIncrease)
 	{
-		_currentPoint += m_healthToDecrease;
+		_currentPoint += m_healthToIncrease;
 	}
 
 	public float getHealth()
