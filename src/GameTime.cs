@@ -64,7 +64,7 @@ public class GameTime : MonoBehaviour {
 				_gamePlayManager.GameOver(GameOverState.Fail) ;
 			}
 
-			calculateTimeValeus();
+			calculateTimeValues();
 			string tempTime = string.Empty;
 			if(hours>1)
 			{
@@ -99,7 +99,7 @@ public class GameTime : MonoBehaviour {
 		return str.Contains(".") ? int.Parse(str.Substring(str.IndexOf(".") + 1)) : 0;
 	}
 	
-	void calculateTimeValeus()
+	void calculateTimeValues()
 	{
 		minutes = (levelTimeRemaining/60.00f);
 		hours = minutes/60.00f;
