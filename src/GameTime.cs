@@ -80,9 +80,7 @@ public class GameTime : MonoBehaviour {
 			
 			if(levelTimeRemaining > 0.5)
 			{
-				int fraction = FractionalPart(levelTimeRemaining);
-				
-				tempTime +=fraction;
+				tempTime +=FractionalPart(levelTimeRemaining);
 			}
 			
 			timeText.text = tempTime;
@@ -111,9 +109,7 @@ public class GameTime : MonoBehaviour {
 		if(timeBar!=null)
 		{
 			// Share of the full level time left, e.g. 60 of 120 seconds fills 0.5.
-			float time = levelTimeRemaining/levelTime;
-			
-			timeBar.fillAmount = time;
+			timeBar.fillAmount = levelTimeRemaining/levelTime;
 		}
 	}
 	
